@@ -1015,6 +1015,12 @@ namespace NetSend.NET
 					tnParNode.Nodes.Add(sRec);
 		}
 
+		// split the dragged text, one name per line, back into the names
+		private string[] ConvertText2Strings(string sText)
+		{
+			return sText.Split(new char[] {'\n'}, StringSplitOptions.RemoveEmptyEntries);
+		}
+
 		private void tvGroups_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(e.Button == MouseButtons.Right)
