@@ -64,14 +64,14 @@ namespace NetSend.NET
 		{			
 			// Drawn in the visited colour from now on.
 			lnkMail.Links[lnkMail.Links.IndexOf(e.Link)].Visited = true;
-			// The shell opens the mailto URI in the default mail program.
-			System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
+			// The desktop's handler, xdg-open, opens the mailto URI in the default mail program.
+			System.Diagnostics.Process.Start("xdg-open", e.Link.LinkData.ToString());
 		}
 
 		private void lnkMailWork_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			lnkMailWork.Links[lnkMailWork.Links.IndexOf(e.Link)].Visited = true;
-			System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
+			System.Diagnostics.Process.Start("xdg-open", e.Link.LinkData.ToString());
 		}
 	}
 }
