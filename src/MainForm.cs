@@ -685,7 +685,7 @@ namespace NetSend.NET
 				// The node is removed only when the data rows were found and deleted.
 				if(DeleteRecOrGrp(tnSel))
 				{
-					tvGroups.Nodes.Remove(tnSel);
+					tnSel.Remove();
 
 					// database changed
 					m_bChanged = true;
