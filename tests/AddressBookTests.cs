@@ -40,6 +40,41 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
+		public void Job3_EditsRecipientInListAndGroups()
+		{
+			Open();
+			AddRecipient("anna", "desk 1");
+			AddRecipient("bob");
+			AddGroup("team");
+			AddToGroup("team", "anna", "bob");
+			Select("anna");
+			Click("btnREdit");
+			Get<TextBox>("tbRecipient").Text = "anne";
+			Get<TextBox>("tbDesc").Text = "desk 2";
+			Click("btnRYes");
+			Assert.Equal(new[] { "anne|desk 2", "bob|" }, Names);
+			Assert.Equal(new[] { "anne", "bob" }, Members("team"));
+		}
+
+		[Fact]
+		public void Job4_DeletesRecipientsFromListAndGroups()
+		{
+			Open();
+			AddRecipient("anna");
+			AddRecipient("bob");
+			AddRecipient("carl");
+			AddGroup("team");
+			AddGroup("all");
+			AddToGroup("team", "anna", "carl");
+			AddToGroup("all", "anna", "bob");
+			Select("anna", "bob");
+			Click("btnRDelete");
+			Assert.Equal(new[] { "carl|" }, Names);
+			Assert.Equal(new[] { "carl" }, Members("team"));
+			Assert.Empty(Members("all"));
+		}
+
+		[Fact]
 		public void Job10_SavesOnExitAndReopens()
 		{
 			Open();
@@ -53,6 +88,10 @@ namespace NetSend.Tests
 			Open();
 			Assert.Equal(new[] { "anna|desk 1", "bob|" }, Names);
 			Assert.Equal(new[] { "bob" }, Members("team"));
+			// nothing changed, nothing to save
+			Assert.Equal("", Click("btnExit"));
+
+			Open();
 			// a recipient added after the restart gets an id of its own
 			Assert.Equal("", AddRecipient("carl"));
 			AddToGroup("team", "carl");
