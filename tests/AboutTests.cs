@@ -1,4 +1,9 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,13 +12,17 @@ namespace NetSend.Tests
 	public class AboutTests : FormTest
 	{
 		[Fact]
-		public void Job11_AboutShowsVersionAndOkCloses()
+		public void Job11_AboutShowsVersionMailLinksAndOkCloses()
 		{
+			// the desktop's handler for the mail links: here one that notes what it was asked to open
+			File.WriteAllText("xdg-open", "#!/bin/sh\necho \"$1\" >> opened\n");
+			Process.Start("chmod", "+x xdg-open").WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
 			Open();
 			string version = null;
 			bool closed = false;
 			int ticks = 0;
-			var timer = new Timer { Interval = 100 };
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
 				var about = Application.OpenForms.OfType<NetSend.NET.FAbout>().FirstOrDefault();
@@ -23,6 +32,12 @@ namespace NetSend.Tests
 				if (about == null || Form.ActiveForm != about)
 					return;
 				version = about.Controls.Find("labVersion", true)[0].Text;
+				foreach (string name in new[] { "lnkMail", "lnkMailWork" })
+				{
+					var link = (LinkLabel)about.Controls.Find(name, true)[0];
+					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+				}
 				((Button)about.Controls.Find("button1", true)[0]).PerformClick();
 				closed = true;
 			};
@@ -31,6 +46,9 @@ namespace NetSend.Tests
 			timer.Dispose();
 			Assert.True(closed);
 			Assert.Equal(Application.ProductVersion, version);
+			for (int i = 0; i < 50 && (!File.Exists("opened") || File.ReadAllLines("opened").Length < 2); i++)
+				Thread.Sleep(100);
+			Assert.Equal(new[] { "mailto:author@mail.example", "mailto:work@office.example" }, File.ReadAllLines("opened").OrderBy(l => l));
 		}
 	}
 }
