@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -35,8 +34,7 @@ namespace NetSend.Tests
 				foreach (string name in new[] { "lnkMail", "lnkMailWork" })
 				{
 					var link = (LinkLabel)about.Controls.Find(name, true)[0];
-					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-						.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+					Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
 				}
 				((Button)about.Controls.Find("button1", true)[0]).PerformClick();
 				closed = true;

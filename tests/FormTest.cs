@@ -73,6 +73,12 @@ namespace NetSend.Tests
 			return string.Join("\n", boxes);
 		}
 
+		// Raises a control's event as the mouse would, through its protected On... method.
+		protected static void Raise(Control control, string method, EventArgs e)
+		{
+			control.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
 		protected void Select(params string[] names)
 		{
 			foreach (ListViewItem i in Recs.Items)

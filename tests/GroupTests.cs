@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -101,9 +100,9 @@ namespace NetSend.Tests
 		{
 			Point at = Groups.PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
 			var e = new DragEventArgs(new DataObject(DataFormats.Text, names), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.None);
-			typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Groups, new object[] { e });
+			Raise(Groups, "OnDragEnter", e);
 			Assert.Equal(DragDropEffects.Copy, e.Effect);
-			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Groups, new object[] { e });
+			Raise(Groups, "OnDragDrop", e);
 		}
 	}
 }

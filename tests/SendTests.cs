@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,8 +22,8 @@ namespace NetSend.Tests
 			AddToGroup("team", "localhost");
 
 			// right-click deselects the list and the tree
-			RightClick(Recs);
-			RightClick(Groups);
+			Raise(Recs, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+			Raise(Groups, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
 			Assert.Equal("Nothing Selected: Select recipients or a group to send the message to.", Click("btnSend"));
 			Select("nohost.invalid");
 			Groups.SelectedNode = Group("team");
@@ -39,12 +38,6 @@ namespace NetSend.Tests
 			Assert.Equal("Result: Result of sending message.\nlocalhost ... OK\nnohost.invalid ... Error\n", Click("btnSend"));
 			Assert.Equal("--- Message sent to: localhost, nohost.invalid ---\nLunch at 'noon'\n--- Message sent by NetSend.Net " + Application.ProductVersion + " ---\n\n",
 				File.ReadAllText(Path.Combine("inbox", "localhost")));
-		}
-
-		static void RightClick(Control control)
-		{
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
 		}
 	}
 }
