@@ -175,6 +175,10 @@ namespace NetSend.NET
 			// go trough groups
 			foreach(DataRow drGroup in m_dtGroups.Rows)
 			{
+				// A deleted group stays in Rows until the changes are accepted; its name can't be read.
+				if(drGroup.RowState == DataRowState.Deleted)
+					continue;
+
 				// extract group name
 				tnGroup = tvGroups.Nodes.Add((string)drGroup["name"]);
 				
@@ -540,8 +544,10 @@ namespace NetSend.NET
 			while(!SendProcess.HasExited)
 				Thread.Sleep(200);
 
-			// exit code 0 -> OK
-			if(SendProcess.ExitCode == 0)
+			// exit code 0 -> OK; the process handle is released before the result is returned
+			int iExitCode = SendProcess.ExitCode;
+			SendProcess.Dispose();
+			if(iExitCode == 0)
 				return true;
 			else
 				return false;
@@ -569,6 +575,7 @@ namespace NetSend.NET
 		{
 			Form fAbout = new FAbout();
 			fAbout.ShowDialog();
+			fAbout.Dispose();
 		}
 
 		#region Buttons Enable
