@@ -11,7 +11,7 @@ namespace NetSend.Tests
 	public class AboutTests : FormTest
 	{
 		[Fact]
-		public void Job11_AboutShowsVersionMailLinksAndOkCloses()
+		public void AboutShowsVersionMailLinksAndOkCloses()
 		{
 			// the desktop's handler for the mail links: here one that notes what it was asked to open
 			File.WriteAllText("xdg-open", "#!/bin/sh\necho \"$1\" >> opened\n");

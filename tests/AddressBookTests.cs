@@ -7,7 +7,7 @@ namespace NetSend.Tests
 	public class AddressBookTests : FormTest
 	{
 		[Fact]
-		public void Job1_OpensEmptyOrMalformedBook()
+		public void OpensEmptyOrMalformedBook()
 		{
 			Open();
 			Assert.Empty(Recs.Items);
@@ -23,7 +23,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job2_AddsRecipient()
+		public void AddsRecipient()
 		{
 			Open();
 			Assert.Equal("", AddRecipient("anna", "desk 1"));
@@ -39,7 +39,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job3_EditsRecipientInListAndGroups()
+		public void EditsRecipientInListAndGroups()
 		{
 			Open();
 			AddRecipient("anna", "desk 1");
@@ -56,7 +56,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job4_DeletesRecipientsFromListAndGroups()
+		public void DeletesRecipientsFromListAndGroups()
 		{
 			Open();
 			AddRecipient("anna");
@@ -74,7 +74,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job10_SavesOnExitAndReopens()
+		public void SavesOnExitAndReopens()
 		{
 			Open();
 			AddRecipient("anna", "desk 1");

@@ -7,7 +7,7 @@ namespace NetSend.Tests
 	public class GroupTests : FormTest
 	{
 		[Fact]
-		public void Job5_AddsAndRenamesGroups()
+		public void AddsAndRenamesGroups()
 		{
 			Open();
 			Assert.Equal("", AddGroup("team"));
@@ -29,7 +29,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job6_DeletesGroupOrMember()
+		public void DeletesGroupOrMember()
 		{
 			Open();
 			AddRecipient("anna");
@@ -56,7 +56,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job7_AddsSelectedRecipientsToGroupByButton()
+		public void AddsSelectedRecipientsToGroupByButton()
 		{
 			Open();
 			AddRecipient("anna");
@@ -77,7 +77,7 @@ namespace NetSend.Tests
 		}
 
 		[Fact]
-		public void Job8_AddsDroppedRecipientsToGroup()
+		public void AddsDroppedRecipientsToGroup()
 		{
 			Open();
 			AddRecipient("anna");

@@ -8,7 +8,7 @@ namespace NetSend.Tests
 	public class SendTests : FormTest
 	{
 		[Fact]
-		public void Job9_SendsThroughNetSend()
+		public void SendsThroughNetSend()
 		{
 			// the program runs net from PATH: the stand-in in stubs/
 			string stubs = Path.GetDirectoryName(typeof(SendTests).Assembly.Location);
