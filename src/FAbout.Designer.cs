@@ -9,7 +9,7 @@ namespace NetSend.NET
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnOK = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.label1 = new System.Windows.Forms.Label();
@@ -65,17 +65,17 @@ namespace NetSend.NET
 			this.lnkMailWork.Text = "Work email (office)";
 			this.lnkMailWork.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkMailWork_LinkClicked);
 			//
-			// button1
+			// btnOK
 			//
-			this.button1.Location = new System.Drawing.Point(120, 160);
-			this.button1.Name = "button1";
-			this.button1.Text = "OK";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnOK.Location = new System.Drawing.Point(120, 160);
+			this.btnOK.Name = "btnOK";
+			this.btnOK.Text = "OK";
+			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			//
 			// FAbout
 			//
 			this.ClientSize = new System.Drawing.Size(320, 192);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.groupBox1, this.button1});
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.groupBox1, this.btnOK});
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "FAbout";
 			this.Text = "About NetSend.NET";

@@ -8,7 +8,7 @@ namespace NetSend.NET
 {
 	public partial class FAbout : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.Label label1;
@@ -55,7 +55,7 @@ namespace NetSend.NET
 			base.Dispose( disposing );
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			ActiveForm.Close();
 		}

@@ -36,7 +36,7 @@ namespace NetSend.Tests
 					var link = (LinkLabel)about.Controls.Find(name, true)[0];
 					Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
 				}
-				((Button)about.Controls.Find("button1", true)[0]).PerformClick();
+				((Button)about.Controls.Find("btnOK", true)[0]).PerformClick();
 				closed = true;
 			};
 			timer.Start();
