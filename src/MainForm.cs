@@ -122,7 +122,7 @@ namespace NetSend.NET
 			try
 			{
 				// The schema has to be read first, because it gives idr and idg their integer
-				// type. The (int) casts in FillGroups and AddRecipientToGroup depend on that type.
+				// type. The (int) casts in FillGroups depend on that type.
 				dataSet.ReadXmlSchema("adr.xsd");
 				dataSet.ReadXml("adr.xml");
 			}
@@ -909,7 +909,7 @@ namespace NetSend.NET
 				bReturn = false;
 			else
 			{
-				drNew["idr"] = (int)drSelRow[0]["idr"];
+				drNew["idr"] = drSelRow[0]["idr"];
 				
 				// group to row
 				sRow = "name = '" + EscapeFilter(sGroup) + "'";
@@ -919,7 +919,7 @@ namespace NetSend.NET
 				if(drSelRow.Length != 1)
 					bReturn = false;
 				else
-					drNew["idg"] = (int)drSelRow[0]["idg"];
+					drNew["idg"] = drSelRow[0]["idg"];
 			}
 
 			// in case of exception in row modifikation or add -> catch block
